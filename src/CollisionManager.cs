@@ -23,7 +23,7 @@ public class CollisionManager : MonoBehaviour
     public void PlateCollision(GameObject originalObject) => Instantiate(groundCollisionEffect, originalObject.transform.position, Quaternion.identity);
 
     /// <summary>
-    /// Uses groundCollisionEffect too, so foodCollisionEffect is never spawned here.
+    /// Spawns the food effect at the object's position at call time.
     /// </summary>
-    public void FoodCollision(GameObject originalObject) => Instantiate(groundCollisionEffect, originalObject.transform.position, Quaternion.identity);
+    public void FoodCollision(GameObject originalObject) => Instantiate(foodCollisionEffect, originalObject.transform.position, Quaternion.identity);
 }

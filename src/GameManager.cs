@@ -72,6 +72,7 @@ public class GameManager : MonoBehaviour
     void Update()
     {
         PassRoundTime();
+        PauseGame();
     }
 
     public void StartMatch()
@@ -140,14 +141,14 @@ public class GameManager : MonoBehaviour
 
 
     /// <summary>
-    /// The third round skips scoring and goes straight to EndGame, so CompareScore does not count
-    /// it and timeScale stays 1.
+    /// The third round is counted by CompareScore, which ends the game; timeScale stays 1.
     /// </summary>
     void EndRound()
     {
         if (round == 3)
         {
-            EndGame();
+            roundStarted = false;
+            CompareScore();
         }
         else
         {
@@ -189,8 +190,7 @@ public class GameManager : MonoBehaviour
             }
             else
             {
-                // EndRound clears roundStarted, but in round 3 it stays set, so EndRound is called
-                // again every frame.
+                // EndRound clears roundStarted, so it is called once per round.
                 EndRound();
             }
         }
@@ -216,7 +216,6 @@ public class GameManager : MonoBehaviour
 
         roundStatus.text = scoreManager.roundRedWin.ToString() + " x " + scoreManager.roundBlueWin.ToString();
 
-        // Unreachable from EndRound, which handles round 3 before calling this.
         if (round == 3)
         {
             Debug.Log("GameOver");
@@ -267,8 +266,7 @@ public class GameManager : MonoBehaviour
     {
         if (roundStarted)
         {
-            // Both GetKeyDown calls must be true in the same frame; PauseGame is never called from
-            // Update.
+            // Both GetKeyDown calls must be true in the same frame.
             if (Input.GetKeyDown(KeyCode.Joystick1Button7) && Input.GetKeyDown(KeyCode.Joystick2Button7))
             {
                 if (gamePaused)
