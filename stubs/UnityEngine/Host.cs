@@ -77,7 +77,7 @@ namespace UnityEngine
 
             // Copies: the scripts instantiate and destroy while they run.
             foreach (var gameObject in scene.ToArray())
-                Send(gameObject, "Awake", true);
+                Wake(gameObject);
             foreach (var gameObject in scene.ToArray())
                 Send(gameObject, "Start", true);
             foreach (var gameObject in scene.ToArray())
@@ -91,16 +91,16 @@ namespace UnityEngine
                     invocation.due += invocation.repeat;
                 else
                     invokes.Remove(invocation);
-                if (scene.Contains(invocation.target.gameObject))
-                    invocation.target.Call(invocation.method);
+                invocation.target.Call(invocation.method);
             }
-            invokes.RemoveAll(i => !scene.Contains(i.target.gameObject));
 
             foreach (var destroy in destroys.Where(d => d.due <= clock).ToList())
             {
                 destroys.Remove(destroy);
                 Remove(destroy.gameObject);
             }
+            // The invokes of a destroyed object are dropped with it.
+            invokes.RemoveAll(i => !scene.Contains(i.target.gameObject));
 
             if (pendingScene is int buildIndex)
                 Build(buildIndex);
