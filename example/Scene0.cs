@@ -182,7 +182,7 @@ public static class Scene0
         var pop = prefab.AddComponent<NumberBehaviour>();
         pop.rb = prefab.AddComponent<Rigidbody>();
         pop.jumpForce = 5f;
-        pop.rotateSpeed = 1f;
+        pop.rotateSpeed = 500f;
         return prefab;
     }
 

@@ -13,11 +13,11 @@ public class BeforeMatchCanvas : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Submit starts the match on every press while this canvas is active, so it must be hidden
-        // before a second press.
+        // Submit starts the match once; the canvas then stops reading input.
         if (Input.GetButtonDown("Submit"))
         {
             gameManager.StartMatch();
+            enabled = false;
         }
     }
 }

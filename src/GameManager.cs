@@ -105,9 +105,8 @@ public class GameManager : MonoBehaviour
         //tirando timeScale para retomar o jogo
         Time.timeScale = 1f;
 
-        // FindWithTag returns one object, so only one Food and one Metal are removed per call.
-        Destroy(GameObject.FindWithTag("Food"));
-        Destroy(GameObject.FindWithTag("Metal"));
+        foreach (GameObject food in GameObject.FindGameObjectsWithTag("Food")) Destroy(food);
+        foreach (GameObject metal in GameObject.FindGameObjectsWithTag("Metal")) Destroy(metal);
 
         // Round 0 is the first call from StartSpawn; its button sound already played in
         // StartMatch.
@@ -141,13 +140,16 @@ public class GameManager : MonoBehaviour
 
 
     /// <summary>
-    /// The third round is counted by CompareScore, which ends the game; timeScale stays 1.
+    /// The third round stops the spawners and is counted by CompareScore, which ends the game;
+    /// timeScale stays 1.
     /// </summary>
     void EndRound()
     {
         if (round == 3)
         {
             roundStarted = false;
+            metalSpawn.DesableSpawn();
+            foodSpawn.DesableSpawn();
             CompareScore();
         }
         else
@@ -171,8 +173,8 @@ public class GameManager : MonoBehaviour
             GameInterfacePanel.SetActive(false);
 
             //delete itens na tela
-            Destroy(GameObject.FindWithTag("Food"));
-            Destroy(GameObject.FindWithTag("Metal"));
+            foreach (GameObject food in GameObject.FindGameObjectsWithTag("Food")) Destroy(food);
+            foreach (GameObject metal in GameObject.FindGameObjectsWithTag("Metal")) Destroy(metal);
 
             //tirando o timeScale pra pausar o jogo
             Time.timeScale = 0f;
@@ -228,8 +230,8 @@ public class GameManager : MonoBehaviour
         scoreManager.UpdateUI();
 
         //deleta objetos
-        Destroy(GameObject.FindWithTag("Food"));
-        Destroy(GameObject.FindWithTag("Metal"));
+        foreach (GameObject food in GameObject.FindGameObjectsWithTag("Food")) Destroy(food);
+        foreach (GameObject metal in GameObject.FindGameObjectsWithTag("Metal")) Destroy(metal);
     }
 
     void EndGame()

@@ -21,8 +21,7 @@ public class NumberBehaviour : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Rotates by the rotateSpeed axis vector, scaled by 10 degrees every frame, so the spin
-        // rate depends on frame rate.
-        transform.Rotate(Vector3.up * rotateSpeed, 10f);
+        // Spins about the up axis at rotateSpeed degrees per second.
+        transform.Rotate(Vector3.up, rotateSpeed * Time.deltaTime);
     }
 }

@@ -213,7 +213,8 @@ public class PlayerBehaviour : MonoBehaviour
 
         BeginShock();
 
-        // Overlapping shocks each schedule StopShock, so the earliest one re-enables movement.
+        // A new shock replaces a pending StopShock, so it lasts its full length.
+        CancelInvoke("StopShock");
         Invoke("StopShock", length);
     }
 

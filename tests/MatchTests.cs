@@ -9,6 +9,8 @@ public class MatchTests : SceneTest
         Press("Submit");
         Host.Run(2f);
         Press("Submit");
+        // A second press during the countdown starts nothing more.
+        Press("Submit");
         Host.Run(2.9f);
         Assert.Equal(0, Printed("gameMusic"));
         Host.Run(0.2f);
@@ -59,6 +61,7 @@ public class MatchTests : SceneTest
         Assert.Equal("2 x 1", game.roundStatus.text);
         Assert.False(game.roundStarted);
         Assert.True(game.GameoverPanel.activeSelf);
+        Assert.False(game.foodSpawn.canSpawn || game.metalSpawn.canSpawn);
         Assert.True(game.redRibble.activeSelf);
         Assert.False(game.bluRibble.activeSelf);
         Assert.Equal(1, Count("Game Over Sound(Clone)"));

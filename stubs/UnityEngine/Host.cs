@@ -122,7 +122,7 @@ namespace UnityEngine
             if (!gameObject.activeInHierarchy)
                 return;
             foreach (var behaviour in gameObject.components.OfType<MonoBehaviour>().ToArray())
-                if (!once || called.Add((behaviour, message)))
+                if ((behaviour.enabled || message != "Update") && (!once || called.Add((behaviour, message))))
                     behaviour.Call(message, value);
         }
 

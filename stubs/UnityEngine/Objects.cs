@@ -73,6 +73,9 @@ namespace UnityEngine
 
     public class MonoBehaviour : Component
     {
+        // A disabled behaviour gets no Update.
+        public bool enabled { get; set; } = true;
+
         public void Invoke(string methodName, float time) => InvokeRepeating(methodName, time, 0f);
 
         public void InvokeRepeating(string methodName, float time, float repeatRate) =>
@@ -125,6 +128,8 @@ namespace UnityEngine
         public static GameObject Find(string name) => Host.scene.FirstOrDefault(o => o.activeInHierarchy && o.name == name);
 
         public static GameObject FindWithTag(string tag) => Host.scene.FirstOrDefault(o => o.activeInHierarchy && o.tag == tag);
+
+        public static GameObject[] FindGameObjectsWithTag(string tag) => Host.scene.Where(o => o.activeInHierarchy && o.tag == tag).ToArray();
     }
 
     /// <summary>A child moves and turns with its parent; scale does not carry over to children.</summary>
