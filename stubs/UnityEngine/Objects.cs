@@ -127,7 +127,7 @@ namespace UnityEngine
 
         public static GameObject Find(string name) => Host.scene.FirstOrDefault(o => o.activeInHierarchy && o.name == name);
 
-        public static GameObject FindWithTag(string tag) => Host.scene.FirstOrDefault(o => o.activeInHierarchy && o.tag == tag);
+        public static GameObject FindWithTag(string tag) => FindGameObjectsWithTag(tag).FirstOrDefault();
 
         public static GameObject[] FindGameObjectsWithTag(string tag) => Host.scene.Where(o => o.activeInHierarchy && o.tag == tag).ToArray();
     }
