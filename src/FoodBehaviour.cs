@@ -50,7 +50,7 @@ public class FoodBehaviour : MonoBehaviour
 
         // Assumes the spawner parents the food to a spawn point; the launch pose is copied from
         // that parent.
-        positionToLaunch = gameObject.transform.parent.transform;
+        positionToLaunch = gameObject.transform.parent;
 
     }
 
@@ -78,14 +78,12 @@ public class FoodBehaviour : MonoBehaviour
     int ChooseLauchSfx()
     {
         // The integer Range excludes its upper bound, so this returns 8 or 9.
-        int newSfx = Random.Range(8, 10);
-        return newSfx;
+        return Random.Range(8, 10);
     }
 
     float ChooseLaunchImpulse()
     {
-        float chosenLaunchImpulse = Random.Range(minLaunchImpulse, maxLaunchImpulse);
-        return chosenLaunchImpulse;
+        return Random.Range(minLaunchImpulse, maxLaunchImpulse);
     }
 
     void Growing()

@@ -59,13 +59,11 @@ public class FoodSpawn : MonoBehaviour
 
     int ChooseObjectToSpawn()
     {
-        int indexFood = Random.Range(0, foodObjects.Length);
-        return indexFood;
+        return Random.Range(0, foodObjects.Length);
     }
 
     int ChooseSpawnPoint()
     {
-        int indexSpawn = Random.Range(0, spawnPoints.Length);
-        return indexSpawn;
+        return Random.Range(0, spawnPoints.Length);
     }
 }

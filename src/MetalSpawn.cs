@@ -53,13 +53,11 @@ public class MetalSpawn : MonoBehaviour
 
     int ChooseObjectToSpawn()
     {
-        int indexMetal = Random.Range(0, metalObjects.Length);
-        return indexMetal;
+        return Random.Range(0, metalObjects.Length);
     }
 
     int ChooseSpawnPoint()
     {
-        int indexSpawn = Random.Range(0, spawnPoints.Length);
-        return indexSpawn;
+        return Random.Range(0, spawnPoints.Length);
     }
 }

@@ -11,7 +11,7 @@ public class NumberBehaviour : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        target = Camera.main.gameObject.transform;
+        target = Camera.main.transform;
 
         // Impulse is applied once at spawn, so jumpForce sets the initial launch height; gravity
         // then pulls the number back down.
